@@ -29,7 +29,7 @@ public static class Host
             switch (words[0])
             {
                 case "wait":
-                    Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture));
+                    Engine.Run(Number(rest));
                     break;
                 case "key":
                     Engine.Key(Enum.Parse<KeyCode>(rest));

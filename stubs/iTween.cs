@@ -65,12 +65,8 @@ public class iTween : MonoBehaviour
     void Update()
     {
         elapsed += Time.deltaTime;
-        float t = Math.Min(elapsed / duration, 1);
-        if (pingpong)
-        {
-            t = elapsed / duration % 2;
-            t = t > 1 ? 2 - t : t;
-        }
+        float t = elapsed / duration;
+        t = pingpong ? (t % 2 > 1 ? 2 - t % 2 : t % 2) : Math.Min(t, 1);
         float e = Ease(t);
         var v = new Vector3(from.x + (to.x - from.x) * e, from.y + (to.y - from.y) * e, from.z + (to.z - from.z) * e);
         if (kind == "move")
