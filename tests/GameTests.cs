@@ -92,6 +92,24 @@ public class GameTests
     }
 
     [Fact]
+    public void Scene2PlayedAgainScrubsAllFourSpotsBeforeTheShampoo()
+    {
+        for (int play = 0; play < 2; play++)
+        {
+            Play("scene Scene2");
+            foreach (var y in rows)
+                Play($"drag soap -1.3 {y}", $"drag soap 1.8 {y}");
+            Play("click showerbtn", "drag shower -4.41 -0.61", "drag shower 1.09 -0.61", "drag shower 1.09 0.39", "drag shower -4.41 0.39",
+                "click maskimg2", "wait 3.2", "send brush scrubcolor", "send brush scrubcolor", "send brush scrubcolor", "send brush scrubcolor",
+                "click showerbtn", "drag shower -3 -0.6");
+        }
+        Play("drag shower -2 -0.6", "drag shower -1 -0.6", "wait 3.1");
+        Assert.False(Get("shampoobj").activeSelf);
+        Play("drag shower 0 -0.6", "wait 3.1");
+        Assert.True(Get("shampoobj").activeSelf);
+    }
+
+    [Fact]
     public void ASpotIsSoapedOnceHoweverOftenTheSoapComesBack()
     {
         Play("scene Scene2");

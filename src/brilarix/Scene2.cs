@@ -15,7 +15,7 @@ namespace brilarix
 		int count;
 		/// <summary>
 		/// Static, so these counters are shared by every Scene2 instance and survive reloading the
-		/// scene; Start resets value and value2 but not value3.
+		/// scene; Start resets all three.
 		/// </summary>
 		static int value, value2, value3;
 		List<GameObject> listofbuble = new List<GameObject>();
@@ -32,6 +32,7 @@ namespace brilarix
 			count = 0;
 			value = 0;
 			value2 = 0;
+			value3 = 0;
 		}
 
 		void Update ()
