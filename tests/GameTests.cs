@@ -12,6 +12,8 @@ using Xunit;
 public class GameTests
 {
     static readonly string[] rows = { "0.5", "1", "1.5", "2", "2.5" };
+    static readonly string[] showerTheBubbles =
+        { "click showerbtn", "drag shower -4.41 -0.61", "drag shower 1.09 -0.61", "drag shower 1.09 0.39", "drag shower -4.41 0.39" };
 
     public GameTests()
     {
@@ -31,6 +33,12 @@ public class GameTests
             Host.Do(command);
         Console.SetOut(console);
         return printed.ToString();
+    }
+
+    static void SoapTheBubbles()
+    {
+        foreach (var y in rows)
+            Play($"drag soap -1.3 {y}", $"drag soap 1.8 {y}");
     }
 
     static GameObject Get(string name) => Engine.Named(name);
@@ -81,11 +89,10 @@ public class GameTests
     public void Scene2SoapsThe30BubblesAndTheShowerWashesThemAway()
     {
         Play("scene Scene2");
-        foreach (var y in rows)
-            Play($"drag soap -1.3 {y}", $"drag soap 1.8 {y}");
+        SoapTheBubbles();
         Assert.True(On<Button>("showerbtn"));
         Assert.Equal(-1.95f, At("soap").x, 2);
-        Play("click showerbtn", "drag shower -4.41 -0.61", "drag shower 1.09 -0.61", "drag shower 1.09 0.39", "drag shower -4.41 0.39");
+        Play(showerTheBubbles);
         Assert.Null(Get("bubble29"));
         Assert.False(Get("shower").activeSelf);
         Assert.True(Get("maskimg2").activeInHierarchy);
@@ -97,10 +104,9 @@ public class GameTests
         for (int play = 0; play < 2; play++)
         {
             Play("scene Scene2");
-            foreach (var y in rows)
-                Play($"drag soap -1.3 {y}", $"drag soap 1.8 {y}");
-            Play("click showerbtn", "drag shower -4.41 -0.61", "drag shower 1.09 -0.61", "drag shower 1.09 0.39", "drag shower -4.41 0.39",
-                "click maskimg2", "wait 3.2", "send brush scrubcolor", "send brush scrubcolor", "send brush scrubcolor", "send brush scrubcolor",
+            SoapTheBubbles();
+            Play(showerTheBubbles);
+            Play("click maskimg2", "wait 3.2", "send brush scrubcolor", "send brush scrubcolor", "send brush scrubcolor", "send brush scrubcolor",
                 "click showerbtn", "drag shower -3 -0.6");
         }
         Play("drag shower -2 -0.6", "drag shower -1 -0.6", "wait 3.1");
