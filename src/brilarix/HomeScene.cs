@@ -15,7 +15,7 @@ namespace brilarix
         void Start()
         {
             // Forces a 3:2 view whatever the screen shape.
-            Camera.main.aspect = (float)1.5;
+            Camera.main.aspect = 1.5f;
              DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BannerTop);
 
             if (bgval == 1)
@@ -44,7 +44,7 @@ namespace brilarix
         /// </summary>
         public void plybtn()
         {
-            (btn.GetComponent<UnityEngine.UI.Button>() as UnityEngine.UI.Button).enabled=false;
+            btn.GetComponent<UnityEngine.UI.Button>().enabled=false;
             Config.Animator_fun("plybtn", false);
             Config.Particle_fun("playbtnpart", true);
             Invoke("wait_nxt", 2f);

@@ -19,7 +19,7 @@ namespace brilarix
         // Use this for initialization
         void Start()
         {
-            Camera.main.aspect=(float)1.5;
+            Camera.main.aspect=1.5f;
              DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BannerTopRight);
             // Timed intro: the camera moves at 5.3 s and the scroll view slides in at 6 s.
             Invoke("wait_cam", 5.3f);
@@ -61,7 +61,7 @@ namespace brilarix
         public void btn_obj(int i)
         {
 
-            (listofbtn[i].GetComponent<UnityEngine.UI.Button>() as UnityEngine.UI.Button).enabled = false;
+            listofbtn[i].GetComponent<UnityEngine.UI.Button>().enabled = false;
             Config.scale_fun(listofbtn[i].name, false);
             Config.Particle_fun("part"+i, true);
 
@@ -72,7 +72,7 @@ namespace brilarix
                           "time", 1f, "easetype", iTween.EaseType.easeInBounce));
 
                 Config.scale_fun(listofbtn[2].name, true);
-                (listofbtn[2].GetComponent<UnityEngine.UI.Button>() as UnityEngine.UI.Button).enabled = true;
+                listofbtn[2].GetComponent<UnityEngine.UI.Button>().enabled = true;
 
             }
 
@@ -86,7 +86,7 @@ namespace brilarix
                 if (i == 2)
                 {
                      Config.scale_fun(listofthing[1].name, true);
-                    (listofthing[1].GetComponent<UnityEngine.UI.Button>() as UnityEngine.UI.Button).enabled = true;
+                    listofthing[1].GetComponent<UnityEngine.UI.Button>().enabled = true;
                     iTween.MoveTo(GameObject.Find("Scroll View"), iTween.Hash(
                   "x", -641f, "islocal", true,
                   "time", 1f, "easetype", iTween.EaseType.easeInBounce));
@@ -148,7 +148,7 @@ namespace brilarix
 
                     Config.scale_fun(listofbtn[1].name, true);
                     Config.AudioSource_fun("sparksound", true);
-                    (listofbtn[1].GetComponent<UnityEngine.UI.Button>() as UnityEngine.UI.Button).enabled = true;
+                    listofbtn[1].GetComponent<UnityEngine.UI.Button>().enabled = true;
                 }
 
                 // After 2 s the band2 drop slides nxtbtn in to x 306.
